@@ -1,0 +1,20 @@
+using System.Runtime.CompilerServices;
+
+namespace WelroLor
+{
+	/// <summary>
+	/// FileName and FileTrueName are separate fields and may hold different values.
+	/// </summary>
+	public class DecryptTBFilesInfo
+	{
+		public string FileName;
+		public string FileTrueName;
+		public string FileId;
+		public string FileType;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public DecryptTBFilesInfo()
+		{
+		}
+	}
+}

@@ -1,0 +1,59 @@
+using System.CodeDom.Compiler;
+using System.Drawing;
+using System.Globalization;
+using System.Resources;
+using System.Runtime.CompilerServices;
+
+namespace WelroLor.Properties
+{
+	[GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), global::System.Diagnostics.DebuggerNonUserCode]
+	internal class Resources
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal Resources()
+		{
+		}
+
+		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+		internal static ResourceManager Manager
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (Resources.resourceman == null)
+				{
+					Resources.resourceman = new ResourceManager("WelroLor.Properties.Resources", typeof(Resources).Assembly);
+				}
+				return Resources.resourceman;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static CultureInfo GetCulture()
+		{
+			return Resources.resourceCulture;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void SetCulture(object o)
+		{
+			Resources.resourceCulture = (CultureInfo)o;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static Bitmap GetIcon()
+		{
+			return (Bitmap)Resources.Manager.GetObject("bgGreen", Resources.resourceCulture);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static Bitmap GetLogo()
+		{
+			return (Bitmap)Resources.Manager.GetObject("bgyellow", Resources.resourceCulture);
+		}
+
+		private static ResourceManager resourceman;
+
+		private static CultureInfo resourceCulture;
+	}
+}
