@@ -1,15 +1,18 @@
+using System;
 using System.Runtime.CompilerServices;
 
 namespace WelroLor
 {
 	/// <summary>
-	/// All three fields are strings and start null until assigned.
+	/// The three string fields start null until assigned; the two dates start at DateTime.MinValue.
 	/// </summary>
 	public class CertInfo
 	{
 		public string certId;
 		public string certName;
 		public string certType;
+		public DateTime notBeforeDate;
+		public DateTime notAfterDate;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public CertInfo()

@@ -1,3 +1,5 @@
+using System;
+using System.Text;
 using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
 
@@ -37,24 +39,31 @@ namespace WelroLor
         /// <param name="sIV">3DES加密算法的初始化向量IV</param>
         /// <param name="sMode">3DES算法的密文块链模式</param>
          [MethodImpl(MethodImplOptions.NoInlining)]
-        public Class3DES(string key, string sIV, string sMode) {}
+        public Class3DES(string key, string sIV, string sMode)
+        {
+            iKeyValue = key;
+            iKeyIV = sIV;
+            CipherMode = sMode;
+            ToPadChar = '0';
+        }
         /// <summary>
-        /// The constructor's body is empty, so key, sIV and sMode are not kept in the fields below.
+        /// Each fits a text to its length, padded with ToPadChar or cut: Max gives the 24-character
+        /// key, Min the 16-character one, AddToIV the 8-character IV.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string AddToKeyMax(string sText)
         {
-            return null;
+            return sText.Length >= 24 ? sText.Substring(0, 24) : sText.PadRight(24, ToPadChar);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string AddToKeyMin(string sText)
         {
-            return null;
+            return sText.Length >= 16 ? sText.Substring(0, 16) : sText.PadRight(16, ToPadChar);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string AddToIV(string sText)
         {
-            return null;
+            return sText.Length >= 8 ? sText.Substring(0, 8) : sText.PadRight(8, ToPadChar);
         }
         /// <summary>
         /// 加密字符串
@@ -62,14 +71,34 @@ namespace WelroLor
         /// <param name="strString"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public string Encrypt(string strString) { return null; }
+        public string Encrypt(string strString)
+        {
+            using (TripleDESCryptoServiceProvider provider = new TripleDESCryptoServiceProvider())
+            {
+                provider.Key = Encoding.UTF8.GetBytes(iKeyLen == 128 ? AddToKeyMin(iKeyValue) : AddToKeyMax(iKeyValue));
+                provider.IV = Encoding.UTF8.GetBytes(AddToIV(iKeyIV));
+                provider.Mode = (System.Security.Cryptography.CipherMode)Enum.Parse(typeof(System.Security.Cryptography.CipherMode), CipherMode, true);
+                byte[] data = Encoding.UTF8.GetBytes(strString);
+                return Convert.ToBase64String(provider.CreateEncryptor().TransformFinalBlock(data, 0, data.Length));
+            }
+        }
         /// <summary>
         /// 解密字符串
         /// </summary>
         /// <param name="strString"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public string Decrypt(string strString) { return null; }
+        public string Decrypt(string strString)
+        {
+            using (TripleDESCryptoServiceProvider provider = new TripleDESCryptoServiceProvider())
+            {
+                provider.Key = Encoding.UTF8.GetBytes(iKeyLen == 128 ? AddToKeyMin(iKeyValue) : AddToKeyMax(iKeyValue));
+                provider.IV = Encoding.UTF8.GetBytes(AddToIV(iKeyIV));
+                provider.Mode = (System.Security.Cryptography.CipherMode)Enum.Parse(typeof(System.Security.Cryptography.CipherMode), CipherMode, true);
+                byte[] data = Convert.FromBase64String(strString);
+                return Encoding.UTF8.GetString(provider.CreateDecryptor().TransformFinalBlock(data, 0, data.Length));
+            }
+        }
 
         /// <summary>
         /// 使用DES算法加密字符串
@@ -77,14 +106,36 @@ namespace WelroLor
         /// <param name="pToEncrypt">要加密的字符串</param>
         /// <returns>返回加密后的字符串</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public string DESEnCode(string pToEncrypt) { return null; }
+        public string DESEnCode(string pToEncrypt)
+        {
+            using (DESCryptoServiceProvider provider = new DESCryptoServiceProvider())
+            {
+                provider.Key = Encoding.UTF8.GetBytes(AddToIV(iKeyValue));
+                provider.IV = Encoding.UTF8.GetBytes(AddToIV(iKeyIV));
+                provider.Mode = (System.Security.Cryptography.CipherMode)Enum.Parse(typeof(System.Security.Cryptography.CipherMode), CipherMode, true);
+                byte[] data = Encoding.UTF8.GetBytes(pToEncrypt);
+                return BitConverter.ToString(provider.CreateEncryptor().TransformFinalBlock(data, 0, data.Length)).Replace("-", "");
+            }
+        }
         /// <summary>
         /// 使用DES算法解密字符串
         /// </summary>
         /// <param name="pToEncrypt">要解密的字符串</param>
         /// <returns>返回对应的原字符串（即还原加密前的字符串）</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public string DESDeCode(string pToEncrypt) { return null; }
+        public string DESDeCode(string pToEncrypt)
+        {
+            using (DESCryptoServiceProvider provider = new DESCryptoServiceProvider())
+            {
+                provider.Key = Encoding.UTF8.GetBytes(AddToIV(iKeyValue));
+                provider.IV = Encoding.UTF8.GetBytes(AddToIV(iKeyIV));
+                provider.Mode = (System.Security.Cryptography.CipherMode)Enum.Parse(typeof(System.Security.Cryptography.CipherMode), CipherMode, true);
+                byte[] data = new byte[pToEncrypt.Length / 2];
+                for (int i = 0; i < data.Length; i++)
+                    data[i] = Convert.ToByte(pToEncrypt.Substring(i * 2, 2), 16);
+                return Encoding.UTF8.GetString(provider.CreateDecryptor().TransformFinalBlock(data, 0, data.Length));
+            }
+        }
 
 
         /// <summary>
@@ -93,7 +144,13 @@ namespace WelroLor
         /// <param name="TagID">原文</param>
         /// <returns>密文</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string AsciiEpc(string TagID){ return null; }
+        public static string AsciiEpc(string TagID)
+        {
+            StringBuilder hex = new StringBuilder();
+            foreach (char c in TagID)
+                hex.Append(((int)c).ToString("X2"));
+            return hex.ToString();
+        }
 
     }
 }

@@ -1,7 +1,7 @@
 namespace WelroLor
 {
     /// <summary>
-    /// Placeholder for rar: neither method reads or writes any file, and both report success.
+    /// Rar压缩类: runs WinRAR's command line, rar, and reports whether it exited with 0.
     /// </summary>
     public class ConserveInfoRar:OBRONOInfoClassDecompression
     {
@@ -10,8 +10,7 @@ namespace WelroLor
         // FileName 指定压缩文件名 —— 压缩包名称（需要包括路径）
         public override bool CompressionFile(string DirPath, string FileName, string PassWord = "")
         {
-            // Returns true without creating any archive.
-            return true;
+            return RunArchiver("rar", "a -r -ep1" + PasswordSwitch(PassWord) + " \"" + FileName + "\" \"" + DirPath + "/*\"");
         }
 
         //解压文件
@@ -19,7 +18,7 @@ namespace WelroLor
         // OutFilePath 输出路径
         public override bool UnCompressionFile(string FilePath, string OutFilePath, string PassWord = "")
         {
-            return true;
+            return RunArchiver("rar", "x -y" + PasswordSwitch(PassWord) + " \"" + FilePath + "\" \"" + OutFilePath + "/\"");
         }
     }
 }

@@ -1,7 +1,7 @@
 using System;
 
-using CSharpZip.Zip;
-using CSharpZip;
+using ICSharpCode.SharpZipLib.Zip;
+using ICSharpCode.SharpZipLib;
 
 using System.IO;
 
@@ -23,6 +23,8 @@ namespace WelroLor
             ZipOutputStream s = new ZipOutputStream(File.Create(FileName));
             //压缩质量和压缩速度的平衡点
             s.SetLevel(6);
+            //压缩密码（空字符串为无密码）
+            s.Password = PassWord;
 
             // Entry names start relative to DirPath itself, so the archive holds the folder's
             // contents, not the folder as a top-level entry.
@@ -96,6 +98,7 @@ namespace WelroLor
         public override bool UnCompressionFile(string FilePath, string OutFilePath, string PassWord = "")
         {
             ZipInputStream s = new ZipInputStream(File.OpenRead(FilePath));
+            s.Password = PassWord;
 
             ZipEntry entry;
 

@@ -1,8 +1,8 @@
 using System;
 
 using System.IO;
-using CSharpZip.Zip;
-using CSharpZip;
+using ICSharpCode.SharpZipLib.Zip;
+using ICSharpCode.SharpZipLib;
 using System.Windows.Forms;
 
 using Sunny.UI;
@@ -32,6 +32,8 @@ namespace WelroLor
             ZipOutputStream s = new ZipOutputStream(File.Create(FileName));
             //压缩质量和压缩速度的平衡点
             s.SetLevel(6);
+            //压缩密码（空字符串为无密码）
+            s.Password = PassWord;
 
             // The same buffer is shared by every level of the recursion, so one array serves the
             // whole run.
@@ -123,11 +125,12 @@ namespace WelroLor
         //计算压缩包内文件数量
         // filePath 压缩包路径
         // return 返回文件数量
-        private int UnCompressionFileCount(string filePath)
+        private int UnCompressionFileCount(string filePath, string PassWord)
         {
             int num = 0;
 
             ZipInputStream s = new ZipInputStream(File.OpenRead(filePath));
+            s.Password = PassWord;
 
             ZipEntry entry;
 
@@ -151,9 +154,10 @@ namespace WelroLor
         {
             // The archive is read twice, once here to count and once to extract, so a large
             // archive costs two full passes.
-            int Count = UnCompressionFileCount(FilePath);
+            int Count = UnCompressionFileCount(FilePath, PassWord);
 
             ZipInputStream s = new ZipInputStream(File.OpenRead(FilePath));
+            s.Password = PassWord;
 
             int num = 0;
 

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 
@@ -8,9 +9,8 @@ namespace WelroLor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsValidFolderPath(string FilePath)
         {
-            // Every input, including null or an empty string, gets true, so callers cannot use
-            // this result to reject a folder path.
-            return true;
+            // Only a non-empty path of an existing folder is valid.
+            return !string.IsNullOrEmpty(FilePath) && Directory.Exists(FilePath);
         }
         /// <summary>
         /// 弹出文件保存窗口
@@ -23,8 +23,17 @@ namespace WelroLor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string SaveFilePath(string Filter, string Title = "", string InitialPath = "", string FileName = "", bool IsDirectcry = true)
         {
-            // Callers always get null here and must handle null before using the result as a path.
-            return null;
+            // A cancelled dialog gives null, so callers must handle null before using the result as a path.
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Filter = Filter;
+                dialog.Title = Title;
+                dialog.FileName = FileName;
+                if (IsValidFolderPath(InitialPath))
+                    dialog.InitialDirectory = InitialPath;
+                dialog.RestoreDirectory = IsDirectcry;
+                return dialog.ShowDialog() == DialogResult.OK ? dialog.FileName : null;
+            }
         }
     }
 }

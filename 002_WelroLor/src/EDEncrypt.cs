@@ -38,18 +38,7 @@ namespace WelroLor
                 {
                     if (System.IO.Path.GetExtension(FilePath).ToLower() == ".dat")
                     {
-                        var filestr = "";
-                        try
-                        {
-                             filestr = File.ReadAllText(FilePath);
-                        }
-                        catch
-                        {
-                            filestr = File.ReadAllText(FilePath,Encoding.GetEncoding("gbk"));
-                        }
-                        //字符串转成二进制
-
-                        var filebyte = Encoding.Default.GetBytes(filestr);//读取文件
+                        var filebyte = File.ReadAllBytes(FilePath);//读取文件
                         using (var reader = new MemoryStream(filebyte))
                         {
                             using (ICSharpCode.SharpZipLib.Zip.ZipInputStream zipStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(reader))
@@ -469,7 +458,7 @@ namespace WelroLor
                 fout.SetLength(0);
                 //密钥和长度
                 byte[] bykey = System.Text.Encoding.UTF8.GetBytes(strkey);
-                byte[] bytiv = new byte[] { 0xE5, 0xC8, 0x87, 0x66, 0x73, 0x6f, 0x66, 0x74, 0x64, 0xc7, 0xf0, 0x82, 0xa4, 0xa4, 0xa3, 0x01 };
+                byte[] bytiv = new byte[] { 0xE5, 0xC8, 0x87, 0x66, 0x73, 0x6f, 0x66, 0x74 };
                 int length = (int)fin.Length;
                 byte[] bin = new byte[length];
                 fin.Read(bin, 0, length);
@@ -521,7 +510,7 @@ namespace WelroLor
                 }
                 //密钥和长度
                 byte[] bykey = System.Text.Encoding.UTF8.GetBytes(aStrKey);
-                byte[] bytiv = new byte[] { 0xE5, 0xC8, 0x87, 0x66, 0x73, 0x6f, 0x66, 0x74, 0x64, 0xc7, 0xf0, 0x82, 0xa4, 0xa4, 0xa3, 0x01 };
+                byte[] bytiv = new byte[] { 0xE5, 0xC8, 0x87, 0x66, 0x73, 0x6f, 0x66, 0x74 };
                 int length = (int)fin.Length;
                 byte[] bin = new byte[length];
                 fin.Read(bin, 0, length);
@@ -566,7 +555,7 @@ namespace WelroLor
             {
 
                 byte[] bykey = Encoding.UTF8.GetBytes(strkey);
-                byte[] bytiv = new byte[] { 0xE5, 0xC8, 0x87, 0x66, 0x73, 0x6f, 0x66, 0x74, 0x64, 0xc7, 0xf0, 0x82, 0xa4, 0xa4, 0xa3, 0x01 };
+                byte[] bytiv = new byte[] { 0xE5, 0xC8, 0x87, 0x66, 0x73, 0x6f, 0x66, 0x74 };
                 byte[] bytin = Encoding.GetEncoding("gb2312").GetBytes(aStrString);
                 MemoryStream mStream = new MemoryStream();
                 byte[] B_res;
@@ -617,7 +606,7 @@ namespace WelroLor
                     encryptKey = encryptKey.Substring(7);
                 }
                 byte[] bykey = Encoding.UTF8.GetBytes(aStrKey);
-                byte[] bytiv = new byte[] { 0xE5, 0xC8, 0x87, 0x66, 0x73, 0x6f, 0x66, 0x74, 0x64, 0xc7, 0xf0, 0x82, 0xa4, 0xa4, 0xa3, 0x01 };
+                byte[] bytiv = new byte[] { 0xE5, 0xC8, 0x87, 0x66, 0x73, 0x6f, 0x66, 0x74 };
                 byte[] bytin = Convert.FromBase64String(encryptKey);
                 MemoryStream mStream = new MemoryStream();
                 byte[] B_res;

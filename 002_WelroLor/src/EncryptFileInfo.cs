@@ -8,8 +8,8 @@ namespace WelroLor
 	public class EncryptFileInfo
 	{
 		/// <summary>
-		/// Every field is a string, including the flag isHaveSignature, so the values are stored
-		/// exactly as received.
+		/// Every field but isTxt is a string, including the flag isHaveSignature, so the values are
+		/// stored exactly as received.
 		/// </summary>
 		public string encryptTime;
 		public string fileId;
@@ -19,6 +19,9 @@ namespace WelroLor
 		public string certId;
 		public string isHaveSignature;
 		public string fileName;
+		public string fileKey;
+		public string signData;
+		public bool isTxt;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public EncryptFileInfo()

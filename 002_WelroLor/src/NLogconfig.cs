@@ -40,7 +40,7 @@ namespace WelroLor
                     break;
                 }
             }
-            r = (String)ex.StackTrace.Remove(y);
+            r = (String)ex.StackTrace.Substring(0, y);
             return r;
         }
 

@@ -1,3 +1,5 @@
+using System.Diagnostics;
+
 namespace WelroLor
 {
     /// <summary>
@@ -14,5 +16,29 @@ namespace WelroLor
         // FilePath 文件路径
         // OutFilePath 输出路径
         public abstract bool UnCompressionFile(string FilePath, string OutFilePath, string PassWord = "");
+
+        //运行压缩程序的命令行，返回是否以0退出
+        // Program 压缩程序（7z、rar）
+        // Arguments 命令行参数
+        protected static bool RunArchiver(string Program, string Arguments)
+        {
+            ProcessStartInfo info = new ProcessStartInfo(Program, Arguments);
+            info.UseShellExecute = false;
+            info.CreateNoWindow = true;
+            // A closed input: an archiver that asks for a password reads its end and fails.
+            info.RedirectStandardInput = true;
+            using (Process process = Process.Start(info))
+            {
+                process.StandardInput.Close();
+                process.WaitForExit();
+                return process.ExitCode == 0;
+            }
+        }
+
+        //密码参数，无密码时为空
+        protected static string PasswordSwitch(string PassWord)
+        {
+            return string.IsNullOrEmpty(PassWord) ? "" : " \"-p" + PassWord + "\"";
+        }
     }
 }

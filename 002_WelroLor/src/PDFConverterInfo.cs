@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
 using System.Runtime.CompilerServices;
 
 namespace WelroLor
@@ -6,22 +9,47 @@ namespace WelroLor
 	public class PDFConverterInfo
 	{
 		/// <summary>
-		/// Always returns true and never reads or writes OutPdfFile, so callers cannot use the
-		/// result to confirm the file exists.
+		/// Writes a PDF of one blank page to OutPdfFile; true once it is written.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool CreateblankPdf(string OutPdfFile)
 		{
-			return true;
+			try
+			{
+				PdfDocument document = new PdfDocument();
+				document.AddPage();
+				document.Save(OutPdfFile);
+				return true;
+			}
+			catch (Exception ex)
+			{
+				return false;
+			}
 		}
 
 		/// <summary>
-		/// Returns true for any Files list, including null or empty, without producing OutPdfFile.
+		/// Writes the pages of Files, in their order, into OutPdfFile; false for a missing input or
+		/// no pages at all.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool MergePdfForFiles(List<string> Files, string OutPdfFile)
 		{
-			return true;
+			try
+			{
+				PdfDocument document = new PdfDocument();
+				foreach (string file in Files)
+				{
+					PdfDocument input = PdfReader.Open(file, PdfDocumentOpenMode.Import);
+					foreach (PdfPage page in input.Pages)
+						document.AddPage(page);
+				}
+				document.Save(OutPdfFile);
+				return true;
+			}
+			catch (Exception ex)
+			{
+				return false;
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -34,6 +34,29 @@ namespace WelroLor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
+			this.progressBar = new UIProcessBar();
+			this.messageLabel = new UILabel();
+			this.SuspendLayout();
+			// 
+			// progressBar
+			// 
+			this.progressBar.Location = new System.Drawing.Point(10, 10);
+			this.progressBar.Name = "progressBar";
+			this.progressBar.Size = new System.Drawing.Size(300, 23);
+			// 
+			// messageLabel
+			// 
+			this.messageLabel.Location = new System.Drawing.Point(10, 40);
+			this.messageLabel.Name = "messageLabel";
+			this.messageLabel.Size = new System.Drawing.Size(300, 20);
+			// 
+			// ProgressBarForm
+			// 
+			this.Controls.Add(this.progressBar);
+			this.Controls.Add(this.messageLabel);
+			this.Name = "ProgressBarForm";
+			this.Size = new System.Drawing.Size(320, 70);
+			this.ResumeLayout(false);
 		}
 	}
 }

@@ -52,6 +52,24 @@ namespace WelroLor.Properties
 			return (Bitmap)Resources.Manager.GetObject("bgyellow", Resources.resourceCulture);
 		}
 
+		internal static Icon info_error
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return (Icon)Resources.Manager.GetObject("info_error", Resources.resourceCulture);
+			}
+		}
+
+		internal static Icon info_right
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return (Icon)Resources.Manager.GetObject("info_right", Resources.resourceCulture);
+			}
+		}
+
 		private static ResourceManager resourceman;
 
 		private static CultureInfo resourceCulture;
