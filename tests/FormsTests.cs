@@ -25,6 +25,25 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void ExamplePacksAndUnpacksTheFolderAndShowsTheOutcome()
+        {
+            string dir = Path.Combine(Ui.NewFolder(), "docs");
+            Directory.CreateDirectory(Path.Combine(dir, "sub"));
+            File.WriteAllText(Path.Combine(dir, "sub", "a.txt"), "投标");
+            string shown = null;
+            Ui.WhenShown(f =>
+            {
+                shown = Ui.Find<Label>(f, "label_title").Text;
+                ((Button)f.AcceptButton).PerformClick();
+            });
+
+            System.Reflection.Assembly.Load("Example").EntryPoint.Invoke(null, new object[] { new[] { dir } });
+
+            Assert.StartsWith("已压缩到", shown);
+            Assert.Equal("投标", File.ReadAllText(Path.Combine(dir + "_unzip", "sub", "a.txt")));
+        }
+
+        [Fact]
         public void CAPasswordFormHandsBackTheTypedText()
         {
             using (CAVerufucationDecryptForm form = new CAVerufucationDecryptForm())
