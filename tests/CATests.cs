@@ -26,7 +26,10 @@ namespace Security.Tests
             try
             {
                 Assert.True(EDEncrypt.EncryptByCA(plain, cipher, "doc", info, strKey, ""));
-                Assert.True(EDEncrypt.DecryptByCA(cipher, back, info.certId, info.encryptKey, "doc", info.fileKey));
+                Assert.True(EDEncrypt.DecryptByCA(ref cipher, back, info.certId, info.encryptKey, "doc", info.fileKey));
+                string text = cipher;
+                Assert.True(EDEncrypt.DecryptByCA(ref text, "", info.certId, info.encryptKey, "doc", info.fileKey));
+                Assert.Equal("投标文件正文", text);
             }
             finally
             {
@@ -78,6 +81,9 @@ namespace Security.Tests
 
                 Ui.WhenShown(f => f.Close());
                 Assert.False(EDEncrypt.GetCAInfo(new CertInfo()));
+                string certId = "";
+                Ui.WhenShown(f => f.Close());
+                Assert.False(EDEncrypt.GetCAInfo(ref certId));
             }
             finally
             {

@@ -20,22 +20,23 @@ namespace WelroLor
         public override bool CompressionFile(string DirPath, string FileName, string PassWord = "")
         {
             //创建压缩文件
-            ZipOutputStream s = new ZipOutputStream(File.Create(FileName));
-            //压缩质量和压缩速度的平衡点
-            s.SetLevel(6);
-            //压缩密码（空字符串为无密码）
-            s.Password = PassWord;
+            using (ZipOutputStream s = new ZipOutputStream(File.Create(FileName)))
+            {
+                //压缩质量和压缩速度的平衡点
+                s.SetLevel(6);
+                //压缩密码（空字符串为无密码）
+                s.Password = PassWord;
 
-            // Entry names start relative to DirPath itself, so the archive holds the folder's
-            // contents, not the folder as a top-level entry.
-            CompressionFile(DirPath, "", s, new byte[4096]);
+                // Entry names start relative to DirPath itself, so the archive holds the folder's
+                // contents, not the folder as a top-level entry.
+                CompressionFile(DirPath, "", s, new byte[4096]);
 
-            //结束压缩
-            s.Finish();
-            // Finish writes the central directory; Close then also closes the file stream from
-            // File.Create.
-            s.Flush();
-            s.Close();
+                //结束压缩
+                s.Finish();
+                // Finish writes the central directory; disposing s then also closes the file
+                // stream from File.Create, even when packing throws.
+                s.Flush();
+            }
             return true;
         }
 
@@ -52,23 +53,22 @@ namespace WelroLor
             foreach (FileInfo file in Dir.GetFiles())
             {
                 // 打开压缩文件
-                FileStream fs = File.OpenRead(file.FullName);
+                using (FileStream fs = File.OpenRead(file.FullName))
+                {
+                    //填充数组
+                    int Number = -1;
 
-                //填充数组
-                int Number = -1;
+                    // Entry names always use '/', which matches the check in the unpack step.
+                    string AddString = (RelPassName == "" ? file.Name : RelPassName + "/" + file.Name);
 
-                // Entry names always use '/', which matches the check in the unpack step.
-                string AddString = (RelPassName == "" ? file.Name : RelPassName + "/" + file.Name);
+                    //新建压缩实体
+                    ZipEntry entry = new ZipEntry(AddString);
+                    //添加文件信息
+                    s.PutNextEntry(entry);
 
-                //新建压缩实体
-                ZipEntry entry = new ZipEntry(AddString);
-                //添加文件信息
-                s.PutNextEntry(entry);
-
-                while ((Number = fs.Read(buffer, 0, buffer.Length)) != 0)
-                    s.Write(buffer, 0, Number);
-
-                fs.Close();
+                    while ((Number = fs.Read(buffer, 0, buffer.Length)) != 0)
+                        s.Write(buffer, 0, Number);
+                }
             }
 
             foreach (DirectoryInfo Dirs in Dir.GetDirectories())
@@ -97,57 +97,57 @@ namespace WelroLor
         // OutFilePath 输出路径
         public override bool UnCompressionFile(string FilePath, string OutFilePath, string PassWord = "")
         {
-            ZipInputStream s = new ZipInputStream(File.OpenRead(FilePath));
-            s.Password = PassWord;
-
-            ZipEntry entry;
-
-            // Entries are read in archive order; the stream only moves forward, so each file's
-            // data must be read before the next GetNextEntry.
-            while ((entry = s.GetNextEntry()) != null)
+            using (ZipInputStream s = new ZipInputStream(File.OpenRead(FilePath)))
             {
-                string funName = entry.Name;
+                s.Password = PassWord;
 
-                //只解压位于输出路径之内的条目
-                if (!IsRelativeEntryName(funName))
-                    continue;
+                ZipEntry entry;
 
-                //判断文件路径是否是文件夹
-                if (funName.EndsWith("/"))
+                // Entries are read in archive order; the stream only moves forward, so each file's
+                // data must be read before the next GetNextEntry.
+                while ((entry = s.GetNextEntry()) != null)
                 {
-                    // OutFilePath is joined by plain concatenation, so it must end with a
-                    // separator; "C:\out" plus "a/b.txt" gives "C:\outa/b.txt".
-                    Directory.CreateDirectory(OutFilePath + funName);
-                    continue;
-                }
+                    string funName = entry.Name;
 
-                // Parent folders are made here as well, because an archive need not hold separate
-                // folder entries.
-                string dirName = Path.GetDirectoryName(OutFilePath + funName);
-                if (!string.IsNullOrEmpty(dirName))
-                    Directory.CreateDirectory(dirName);
+                    //只解压位于输出路径之内的条目
+                    if (!IsRelativeEntryName(funName))
+                        continue;
 
-                FileStream fw = File.Create(OutFilePath + funName);
-
-                int Size = 2048;
-                byte[] Data = new byte[Size];
-
-                while (true)
-                {
-                    Size = s.Read(Data, 0, Data.Length);
-                    if (Size > 0)
+                    //判断文件路径是否是文件夹
+                    if (funName.EndsWith("/"))
                     {
-                        fw.Write(Data, 0, Size);
+                        // OutFilePath is joined by plain concatenation, so it must end with a
+                        // separator; "C:\out" plus "a/b.txt" gives "C:\outa/b.txt".
+                        Directory.CreateDirectory(OutFilePath + funName);
+                        continue;
                     }
-                    else
+
+                    // Parent folders are made here as well, because an archive need not hold separate
+                    // folder entries.
+                    string dirName = Path.GetDirectoryName(OutFilePath + funName);
+                    if (!string.IsNullOrEmpty(dirName))
+                        Directory.CreateDirectory(dirName);
+
+                    using (FileStream fw = File.Create(OutFilePath + funName))
                     {
-                        break;
+                        int Size = 2048;
+                        byte[] Data = new byte[Size];
+
+                        while (true)
+                        {
+                            Size = s.Read(Data, 0, Data.Length);
+                            if (Size > 0)
+                            {
+                                fw.Write(Data, 0, Size);
+                            }
+                            else
+                            {
+                                break;
+                            }
+                        }
                     }
                 }
-                fw.Close();
             }
-
-            s.Close();
 
             return true;
         }

@@ -13,10 +13,13 @@ namespace WelroLor
     public class ConserveInfoZipProgress : OBRONOInfoClassDecompressionProgress
     {
         /// <summary>
-        /// Set from the file count before packing begins; the progress text shown below does not
-        /// use it.
+        /// Set from the file count before packing begins; the progress text shows the share of
+        /// files already packed.
         /// </summary>
         private int fileCount;
+
+        //已压缩的文件数量
+        private int fileNum;
 
         //压缩文件
         // DirPath 指定压缩包路径 —— 需要压缩得文件路径
@@ -27,22 +30,24 @@ namespace WelroLor
         {
             //计算压缩文件  需要记录进度条
             fileCount = CompressionFile(DirPath);
+            fileNum = 0;
 
             //创建压缩文件
-            ZipOutputStream s = new ZipOutputStream(File.Create(FileName));
-            //压缩质量和压缩速度的平衡点
-            s.SetLevel(6);
-            //压缩密码（空字符串为无密码）
-            s.Password = PassWord;
+            using (ZipOutputStream s = new ZipOutputStream(File.Create(FileName)))
+            {
+                //压缩质量和压缩速度的平衡点
+                s.SetLevel(6);
+                //压缩密码（空字符串为无密码）
+                s.Password = PassWord;
 
-            // The same buffer is shared by every level of the recursion, so one array serves the
-            // whole run.
-            CompressionFile(DirPath, "", s, new byte[4096], page, ProgressBarText);
+                // The same buffer is shared by every level of the recursion, so one array serves the
+                // whole run.
+                CompressionFile(DirPath, "", s, new byte[4096], page, ProgressBarText);
 
-            //结束压缩
-            s.Finish();
-            s.Flush();
-            s.Close();
+                //结束压缩
+                s.Finish();
+                s.Flush();
+            }
             return true;
         }
 
@@ -81,26 +86,26 @@ namespace WelroLor
                 Application.DoEvents();
 
                 // 打开压缩文件
-                FileStream fs = File.OpenRead(file.FullName);
-
-                //填充数组
-                int Number = -1;
-
-                string AddString = (RelPassName == "" ? file.Name : RelPassName + "/" + file.Name);
-
-                //新建压缩实体
-                ZipEntry entry = new ZipEntry(AddString);
-                //添加文件信息
-                s.PutNextEntry(entry);
-
-                while ((Number = fs.Read(buffer, 0, buffer.Length)) != 0)
+                using (FileStream fs = File.OpenRead(file.FullName))
                 {
-                    s.Write(buffer, 0, Number);
-                    //显示进度条
-                    page.SetControlText(ProgressBarText, Convert.ToInt32(s.Length) < 100 ? Convert.ToInt32(s.Length).ToString() : "99");
-                }
+                    //填充数组
+                    int Number = -1;
 
-                fs.Close();
+                    string AddString = (RelPassName == "" ? file.Name : RelPassName + "/" + file.Name);
+
+                    //新建压缩实体
+                    ZipEntry entry = new ZipEntry(AddString);
+                    //添加文件信息
+                    s.PutNextEntry(entry);
+
+                    while ((Number = fs.Read(buffer, 0, buffer.Length)) != 0)
+                    {
+                        s.Write(buffer, 0, Number);
+                        //显示进度条
+                        page.SetControlText(ProgressBarText, Convert.ToInt32(((float)fileNum / fileCount) * 100).ToString());
+                    }
+                }
+                fileNum++;
             }
 
             foreach (DirectoryInfo Dirs in Dir.GetDirectories())
@@ -129,20 +134,20 @@ namespace WelroLor
         {
             int num = 0;
 
-            ZipInputStream s = new ZipInputStream(File.OpenRead(filePath));
-            s.Password = PassWord;
-
-            ZipEntry entry;
-
-            while ((entry = s.GetNextEntry()) != null)
+            using (ZipInputStream s = new ZipInputStream(File.OpenRead(filePath)))
             {
-                // Entries ending in '/' are folders and are not counted; skipped unsafe entries
-                // are still counted, so the total can exceed what is written.
-                if (!entry.Name.EndsWith("/"))
-                    num++;
-            }
+                s.Password = PassWord;
 
-            s.Close();
+                ZipEntry entry;
+
+                while ((entry = s.GetNextEntry()) != null)
+                {
+                    // Entries ending in '/' are folders and are not counted; skipped unsafe entries
+                    // are still counted, so the total can exceed what is written.
+                    if (!entry.Name.EndsWith("/"))
+                        num++;
+                }
+            }
 
             return num;
         }
@@ -156,62 +161,62 @@ namespace WelroLor
             // archive costs two full passes.
             int Count = UnCompressionFileCount(FilePath, PassWord);
 
-            ZipInputStream s = new ZipInputStream(File.OpenRead(FilePath));
-            s.Password = PassWord;
-
-            int num = 0;
-
-            ZipEntry entry;
-
-            while ((entry = s.GetNextEntry()) != null)
+            using (ZipInputStream s = new ZipInputStream(File.OpenRead(FilePath)))
             {
-                Application.DoEvents();
+                s.Password = PassWord;
 
-                string funName = entry.Name;
+                int num = 0;
 
-                //只解压位于输出路径之内的条目
-                if (!IsRelativeEntryName(funName))
-                    continue;
+                ZipEntry entry;
 
-                //判断文件路径是否是文件夹
-                if (funName.EndsWith("/"))
-                {
-                    Directory.CreateDirectory(OutFilePath + funName);
-                    continue;
-                }
-
-                string dirName = Path.GetDirectoryName(OutFilePath + funName);
-                if (!string.IsNullOrEmpty(dirName))
-                    Directory.CreateDirectory(dirName);
-
-                FileStream fw = File.Create(OutFilePath + funName);
-
-                int Size = 2048;
-                byte[] Data = new byte[Size];
-
-                while (true)
+                while ((entry = s.GetNextEntry()) != null)
                 {
                     Application.DoEvents();
-                    Size = s.Read(Data, 0, Data.Length);
-                    if (Size > 0)
-                    {
-                        fw.Write(Data, 0, Size);
-                        // The percent uses files already finished; for the first file it shows 0,
-                        // and since num counts only finished files, 100 is never shown.
-                        page.SetControlText(ProgressBarText, Convert.ToInt32(((float)num / Count) * 100).ToString());
-                    }
-                    else
-                    {
-                        break;
-                    }
-                }
-                fw.Close();
-                // num only rises after a file is fully written; skipped and folder entries do not
-                // raise it.
-                num++;
-            }
 
-            s.Close();
+                    string funName = entry.Name;
+
+                    //只解压位于输出路径之内的条目
+                    if (!IsRelativeEntryName(funName))
+                        continue;
+
+                    //判断文件路径是否是文件夹
+                    if (funName.EndsWith("/"))
+                    {
+                        Directory.CreateDirectory(OutFilePath + funName);
+                        continue;
+                    }
+
+                    string dirName = Path.GetDirectoryName(OutFilePath + funName);
+                    if (!string.IsNullOrEmpty(dirName))
+                        Directory.CreateDirectory(dirName);
+
+                    using (FileStream fw = File.Create(OutFilePath + funName))
+                    {
+                        int Size = 2048;
+                        byte[] Data = new byte[Size];
+
+                        while (true)
+                        {
+                            Application.DoEvents();
+                            Size = s.Read(Data, 0, Data.Length);
+                            if (Size > 0)
+                            {
+                                fw.Write(Data, 0, Size);
+                                // The percent uses files already finished; for the first file it shows 0,
+                                // and since num counts only finished files, 100 is never shown.
+                                page.SetControlText(ProgressBarText, Convert.ToInt32(((float)num / Count) * 100).ToString());
+                            }
+                            else
+                            {
+                                break;
+                            }
+                        }
+                    }
+                    // num only rises after a file is fully written; skipped and folder entries do not
+                    // raise it.
+                    num++;
+                }
+            }
 
             return true;
         }

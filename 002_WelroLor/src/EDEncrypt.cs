@@ -140,7 +140,7 @@ namespace WelroLor
             {
 
             }
-            return true;
+            return false;
         }
 
         private static bool GetCAInfo(object o, object s)
@@ -302,13 +302,13 @@ namespace WelroLor
         /// <summary>
         /// CA解密
         /// </summary>
-        /// <param name="inputFile">需要解密文件路径</param>
+        /// <param name="inputFile">需要解密文件路径；解密后的文件路径为空时返回解密后的文本</param>
         /// <param name="outputFile">解密后的文件路径</param>
         /// <param name="certId">证书序列号</param>
         /// <param name="encryptKey">base64密文</param>
         /// <param name="type">文档类型</param>
         /// <param name="inputBaseKey">base64密钥</param>
-        public static bool DecryptByCA(string inputFile, string outputFile, string certId, string encryptKey, string type, string inputBaseKey)
+        public static bool DecryptByCA(ref string inputFile, string outputFile, string certId, string encryptKey, string type, string inputBaseKey)
         {
             try
             {
@@ -450,11 +450,12 @@ namespace WelroLor
         /// <returns></returns>
         public static bool Encrypt3DES(string inputfile, string outputFile, string strkey)
         {
+            FileStream fin = null, fout = null;
             try
             {
                 //创建文件流
-                FileStream fin = new FileStream(inputfile, FileMode.Open, FileAccess.Read);
-                FileStream fout = new FileStream(outputFile, FileMode.OpenOrCreate, FileAccess.Write);
+                fin = new FileStream(inputfile, FileMode.Open, FileAccess.Read);
+                fout = new FileStream(outputFile, FileMode.OpenOrCreate, FileAccess.Write);
                 fout.SetLength(0);
                 //密钥和长度
                 byte[] bykey = System.Text.Encoding.UTF8.GetBytes(strkey);
@@ -478,14 +479,19 @@ namespace WelroLor
                         }
                     }
                 }
-                //关闭资源
-                fout.Close();
-                fin.Close();
                 return true;
             }
             catch (Exception ex)
             {
                 return false;
+            }
+            finally
+            {
+                //关闭资源
+                if (fout != null)
+                    fout.Close();
+                if (fin != null)
+                    fin.Close();
             }
         }
 
@@ -498,11 +504,11 @@ namespace WelroLor
         /// <returns></returns>
         public static bool Decrypt3DES(string inputFile, string outputFile, string aStrKey)
         {
+            FileStream fin = null, fout = null;
             try
             {
                 //创建文件流
-                FileStream fin = new FileStream(inputFile, FileMode.OpenOrCreate, FileAccess.ReadWrite);
-                FileStream fout = null;
+                fin = new FileStream(inputFile, FileMode.Open, FileAccess.Read);
                 if (outputFile != "")
                 {
                     fout = new FileStream(outputFile, FileMode.OpenOrCreate);
@@ -530,15 +536,19 @@ namespace WelroLor
                         }
                     }
                 }
-                //关闭资源
-                if (fout != null)
-                    fout.Close();
-                fin.Close();
                 return true;
             }
             catch (Exception ex)
             {
                 return false;
+            }
+            finally
+            {
+                //关闭资源
+                if (fout != null)
+                    fout.Close();
+                if (fin != null)
+                    fin.Close();
             }
         }
 
