@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace WelroLor
 {
@@ -14,7 +13,6 @@ namespace WelroLor
 		public DateTime notBeforeDate;
 		public DateTime notAfterDate;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public CertInfo()
 		{
 		}

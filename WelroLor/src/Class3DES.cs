@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Security.Cryptography;
-using System.Runtime.CompilerServices;
 
 namespace WelroLor
 {
@@ -38,7 +37,6 @@ namespace WelroLor
         /// <param name="key">3DES加密密钥</param>
         /// <param name="sIV">3DES加密算法的初始化向量IV</param>
         /// <param name="sMode">3DES算法的密文块链模式</param>
-         [MethodImpl(MethodImplOptions.NoInlining)]
         public Class3DES(string key, string sIV, string sMode)
         {
             iKeyValue = key;
@@ -50,17 +48,14 @@ namespace WelroLor
         /// Each fits a text to its length, padded with ToPadChar or cut: Max gives the 24-character
         /// key, Min the 16-character one, AddToIV the 8-character IV.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string AddToKeyMax(string sText)
         {
             return sText.Length >= 24 ? sText.Substring(0, 24) : sText.PadRight(24, ToPadChar);
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string AddToKeyMin(string sText)
         {
             return sText.Length >= 16 ? sText.Substring(0, 16) : sText.PadRight(16, ToPadChar);
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string AddToIV(string sText)
         {
             return sText.Length >= 8 ? sText.Substring(0, 8) : sText.PadRight(8, ToPadChar);
@@ -70,7 +65,6 @@ namespace WelroLor
         /// </summary>
         /// <param name="strString"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string Encrypt(string strString)
         {
             using (TripleDESCryptoServiceProvider provider = new TripleDESCryptoServiceProvider())
@@ -87,7 +81,6 @@ namespace WelroLor
         /// </summary>
         /// <param name="strString"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string Decrypt(string strString)
         {
             using (TripleDESCryptoServiceProvider provider = new TripleDESCryptoServiceProvider())
@@ -105,7 +98,6 @@ namespace WelroLor
         /// </summary>
         /// <param name="pToEncrypt">要加密的字符串</param>
         /// <returns>返回加密后的字符串</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string DESEnCode(string pToEncrypt)
         {
             using (DESCryptoServiceProvider provider = new DESCryptoServiceProvider())
@@ -122,7 +114,6 @@ namespace WelroLor
         /// </summary>
         /// <param name="pToEncrypt">要解密的字符串</param>
         /// <returns>返回对应的原字符串（即还原加密前的字符串）</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string DESDeCode(string pToEncrypt)
         {
             using (DESCryptoServiceProvider provider = new DESCryptoServiceProvider())
@@ -143,7 +134,6 @@ namespace WelroLor
         /// </summary>
         /// <param name="TagID">原文</param>
         /// <returns>密文</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string AsciiEpc(string TagID)
         {
             StringBuilder hex = new StringBuilder();

@@ -1,12 +1,10 @@
 using System.IO;
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
 
 namespace WelroLor
 {
     public class CreateFileClass
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsValidFolderPath(string FilePath)
         {
             // Only a non-empty path of an existing folder is valid.
@@ -20,7 +18,6 @@ namespace WelroLor
         /// <param name="InitialPath">本地默认文件夹地址</param>
         /// <param name="FileName">保存的文件名称</param>
         /// <returns>返回文件保存地址</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string SaveFilePath(string Filter, string Title = "", string InitialPath = "", string FileName = "", bool IsDirectcry = true)
         {
             // A cancelled dialog gives null, so callers must handle null before using the result as a path.

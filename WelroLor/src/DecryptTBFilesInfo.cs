@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace WelroLor
 {
 	/// <summary>
@@ -12,7 +10,6 @@ namespace WelroLor
 		public string FileId;
 		public string FileType;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DecryptTBFilesInfo()
 		{
 		}

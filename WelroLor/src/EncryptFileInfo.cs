@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace WelroLor
 {
 	/// <summary>
@@ -23,7 +21,6 @@ namespace WelroLor
 		public string signData;
 		public bool isTxt;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public EncryptFileInfo()
 		{
 		}

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
-using System.Runtime.CompilerServices;
 
 namespace WelroLor
 {
@@ -11,7 +10,6 @@ namespace WelroLor
 		/// <summary>
 		/// Writes a PDF of one blank page to OutPdfFile; true once it is written.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool CreateblankPdf(string OutPdfFile)
 		{
 			try
@@ -31,7 +29,6 @@ namespace WelroLor
 		/// Writes the pages of Files, in their order, into OutPdfFile; false for a missing input or
 		/// no pages at all.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool MergePdfForFiles(List<string> Files, string OutPdfFile)
 		{
 			try
@@ -52,7 +49,6 @@ namespace WelroLor
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public PDFConverterInfo()
 		{
 		}

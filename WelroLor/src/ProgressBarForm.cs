@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Sunny.UI;
 
@@ -13,13 +12,11 @@ namespace WelroLor
 
 		private UILabel messageLabel;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ProgressBarForm()
 		{
 			this.InitializeComponent();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			// The components container may be null. It is disposed only when called through
@@ -31,7 +28,6 @@ namespace WelroLor
 			base.Dispose(disposing);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
 			this.progressBar = new UIProcessBar();

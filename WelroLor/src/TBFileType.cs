@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace WelroLor
 {
 	/// <summary>
@@ -20,7 +18,6 @@ namespace WelroLor
 		public string business_form;
 		public string biddingClear;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TBFileType()
 		{
 		}

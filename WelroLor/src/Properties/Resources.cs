@@ -2,14 +2,12 @@ using System.CodeDom.Compiler;
 using System.Drawing;
 using System.Globalization;
 using System.Resources;
-using System.Runtime.CompilerServices;
 
 namespace WelroLor.Properties
 {
 	[GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), global::System.Diagnostics.DebuggerNonUserCode]
 	internal class Resources
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal Resources()
 		{
 		}
@@ -17,7 +15,6 @@ namespace WelroLor.Properties
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static ResourceManager Manager
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				if (Resources.resourceman == null)
@@ -28,25 +25,21 @@ namespace WelroLor.Properties
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static CultureInfo GetCulture()
 		{
 			return Resources.resourceCulture;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetCulture(object o)
 		{
 			Resources.resourceCulture = (CultureInfo)o;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Bitmap GetIcon()
 		{
 			return (Bitmap)Resources.Manager.GetObject("bgGreen", Resources.resourceCulture);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Bitmap GetLogo()
 		{
 			return (Bitmap)Resources.Manager.GetObject("bgyellow", Resources.resourceCulture);
@@ -54,7 +47,6 @@ namespace WelroLor.Properties
 
 		internal static Icon info_error
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return (Icon)Resources.Manager.GetObject("info_error", Resources.resourceCulture);
@@ -63,7 +55,6 @@ namespace WelroLor.Properties
 
 		internal static Icon info_right
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return (Icon)Resources.Manager.GetObject("info_right", Resources.resourceCulture);
