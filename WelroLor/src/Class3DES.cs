@@ -18,7 +18,7 @@ namespace WelroLor
       //3DES加密算法的初始化向量IV
 		private string iKeyIV;
       //3DES算法的密文块链模式
-		private string CipherMode;
+		private string iCipherMode;
 		private char ToPadChar;
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace WelroLor
         {
             iKeyValue = key;
             iKeyIV = sIV;
-            CipherMode = sMode;
+            iCipherMode = sMode;
             ToPadChar = '0';
         }
         /// <summary>
@@ -71,7 +71,7 @@ namespace WelroLor
             {
                 provider.Key = Encoding.UTF8.GetBytes(iKeyLen == 128 ? AddToKeyMin(iKeyValue) : AddToKeyMax(iKeyValue));
                 provider.IV = Encoding.UTF8.GetBytes(AddToIV(iKeyIV));
-                provider.Mode = (System.Security.Cryptography.CipherMode)Enum.Parse(typeof(System.Security.Cryptography.CipherMode), CipherMode, true);
+                provider.Mode = (CipherMode)Enum.Parse(typeof(CipherMode), iCipherMode, true);
                 byte[] data = Encoding.UTF8.GetBytes(strString);
                 return Convert.ToBase64String(provider.CreateEncryptor().TransformFinalBlock(data, 0, data.Length));
             }
@@ -87,7 +87,7 @@ namespace WelroLor
             {
                 provider.Key = Encoding.UTF8.GetBytes(iKeyLen == 128 ? AddToKeyMin(iKeyValue) : AddToKeyMax(iKeyValue));
                 provider.IV = Encoding.UTF8.GetBytes(AddToIV(iKeyIV));
-                provider.Mode = (System.Security.Cryptography.CipherMode)Enum.Parse(typeof(System.Security.Cryptography.CipherMode), CipherMode, true);
+                provider.Mode = (CipherMode)Enum.Parse(typeof(CipherMode), iCipherMode, true);
                 byte[] data = Convert.FromBase64String(strString);
                 return Encoding.UTF8.GetString(provider.CreateDecryptor().TransformFinalBlock(data, 0, data.Length));
             }
@@ -104,7 +104,7 @@ namespace WelroLor
             {
                 provider.Key = Encoding.UTF8.GetBytes(AddToIV(iKeyValue));
                 provider.IV = Encoding.UTF8.GetBytes(AddToIV(iKeyIV));
-                provider.Mode = (System.Security.Cryptography.CipherMode)Enum.Parse(typeof(System.Security.Cryptography.CipherMode), CipherMode, true);
+                provider.Mode = (CipherMode)Enum.Parse(typeof(CipherMode), iCipherMode, true);
                 byte[] data = Encoding.UTF8.GetBytes(pToEncrypt);
                 return BitConverter.ToString(provider.CreateEncryptor().TransformFinalBlock(data, 0, data.Length)).Replace("-", "");
             }
@@ -120,7 +120,7 @@ namespace WelroLor
             {
                 provider.Key = Encoding.UTF8.GetBytes(AddToIV(iKeyValue));
                 provider.IV = Encoding.UTF8.GetBytes(AddToIV(iKeyIV));
-                provider.Mode = (System.Security.Cryptography.CipherMode)Enum.Parse(typeof(System.Security.Cryptography.CipherMode), CipherMode, true);
+                provider.Mode = (CipherMode)Enum.Parse(typeof(CipherMode), iCipherMode, true);
                 byte[] data = new byte[pToEncrypt.Length / 2];
                 for (int i = 0; i < data.Length; i++)
                     data[i] = Convert.ToByte(pToEncrypt.Substring(i * 2, 2), 16);

@@ -107,28 +107,28 @@ namespace WelroLor
                 // data must be read before the next GetNextEntry.
                 while ((entry = s.GetNextEntry()) != null)
                 {
-                    string funName = entry.Name;
+                    string entryName = entry.Name;
 
                     //只解压位于输出路径之内的条目
-                    if (!IsRelativeEntryName(funName))
+                    if (!IsRelativeEntryName(entryName))
                         continue;
 
                     //判断文件路径是否是文件夹
-                    if (funName.EndsWith("/"))
+                    if (entryName.EndsWith("/"))
                     {
                         // OutFilePath is joined by plain concatenation, so it must end with a
                         // separator; "C:\out" plus "a/b.txt" gives "C:\outa/b.txt".
-                        Directory.CreateDirectory(OutFilePath + funName);
+                        Directory.CreateDirectory(OutFilePath + entryName);
                         continue;
                     }
 
                     // Parent folders are made here as well, because an archive need not hold separate
                     // folder entries.
-                    string dirName = Path.GetDirectoryName(OutFilePath + funName);
+                    string dirName = Path.GetDirectoryName(OutFilePath + entryName);
                     if (!string.IsNullOrEmpty(dirName))
                         Directory.CreateDirectory(dirName);
 
-                    using (FileStream fw = File.Create(OutFilePath + funName))
+                    using (FileStream fw = File.Create(OutFilePath + entryName))
                     {
                         int Size = 2048;
                         byte[] Data = new byte[Size];

@@ -173,24 +173,24 @@ namespace WelroLor
                 {
                     Application.DoEvents();
 
-                    string funName = entry.Name;
+                    string entryName = entry.Name;
 
                     //只解压位于输出路径之内的条目
-                    if (!IsRelativeEntryName(funName))
+                    if (!IsRelativeEntryName(entryName))
                         continue;
 
                     //判断文件路径是否是文件夹
-                    if (funName.EndsWith("/"))
+                    if (entryName.EndsWith("/"))
                     {
-                        Directory.CreateDirectory(OutFilePath + funName);
+                        Directory.CreateDirectory(OutFilePath + entryName);
                         continue;
                     }
 
-                    string dirName = Path.GetDirectoryName(OutFilePath + funName);
+                    string dirName = Path.GetDirectoryName(OutFilePath + entryName);
                     if (!string.IsNullOrEmpty(dirName))
                         Directory.CreateDirectory(dirName);
 
-                    using (FileStream fw = File.Create(OutFilePath + funName))
+                    using (FileStream fw = File.Create(OutFilePath + entryName))
                     {
                         int Size = 2048;
                         byte[] Data = new byte[Size];
