@@ -47,8 +47,6 @@ namespace WelroLor
                                 ICSharpCode.SharpZipLib.Zip.ZipEntry ze;
                                 while ((ze = zipStream.GetNextEntry()) != null)
                                 {
-                                    string zeName = ze.Name;
-                                    long size = ze.Size;
                                     int bytes = 0;
                                     var datalen = 0;
                                     byte[] data = new byte[ze.Size];
@@ -59,9 +57,7 @@ namespace WelroLor
                                         datalen += bytes;
                                         bytes = zipStream.Read(data, datalen, data.Length - datalen);
                                     }
-                                    var outstring = Convert.ToBase64String(data);
-
-                                    return outstring;
+                                    return Convert.ToBase64String(data);
                                 }
                                 return "";
                             }
@@ -183,8 +179,7 @@ namespace WelroLor
         /// <returns></returns>
         private static string GetCAname(X509Certificate cert)
         {
-            byte[] by;
-            by = cert.GetRawCertData();
+            byte[] by = cert.GetRawCertData();
             string certtext = Encoding.GetEncoding("gb2312").GetString(by);
             string base64 = certtext.Substring(certtext.IndexOf("@") + 1, certtext.LastIndexOf("@") - certtext.IndexOf("@") - 1);
             certtext = Encoding.ASCII.GetString(Convert.FromBase64String(base64));
@@ -333,8 +328,7 @@ namespace WelroLor
                         MessageBox.Show(message + "失败");
                         return false;
                     }
-                    byte[] SourceBinary;
-                    SourceBinary = cryptoUtil.DecryptData(bytKeyBase64, aucTextBinary);
+                    byte[] SourceBinary = cryptoUtil.DecryptData(bytKeyBase64, aucTextBinary);
 
                     if (SourceBinary == null)
                     {
@@ -586,8 +580,7 @@ namespace WelroLor
                     B_res = mStream.ToArray();
                     mStream.Close();
                 }
-                string aStrResult = Convert.ToBase64String(B_res);
-                return "CE]*-*[" + aStrResult;
+                return "CE]*-*[" + Convert.ToBase64String(B_res);
 
             }
 

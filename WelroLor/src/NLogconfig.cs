@@ -29,7 +29,6 @@ namespace WelroLor
 
         public static String GetErrorline(Exception ex)
         {
-            String r = null;
             int y;
             for (y = 0; y != ex.StackTrace.Length; y = y + 1)
             {
@@ -40,8 +39,7 @@ namespace WelroLor
                     break;
                 }
             }
-            r = (String)ex.StackTrace.Substring(0, y);
-            return r;
+            return ex.StackTrace.Substring(0, y);
         }
 
     }
